@@ -29,7 +29,7 @@ namespace LantaLin
             {
                 o = new SeedEncrypt();
             }
-            else if (algorithm.Equals(Constants.ENC_ALGORITHM_SEED))
+            else if (algorithm.Equals(Constants.ENC_ALGORITHM_DES))
             {
                 o = new DESEncrypt();
             }

@@ -1,0 +1,11 @@
+using System;
+
+namespace LantaLin
+{
+    class LicenseInvalidException : Exception
+    {
+        public LicenseInvalidException(string message) : base(message)
+        {
+        }
+    }
+}
