@@ -50,6 +50,24 @@ namespace LantaLin.Tests
         }
 
         [Fact]
+        public void SeedEncryptDecryptRoundTrip()
+        {
+            byte[] original = new byte[300];
+            new Random(7).NextBytes(original);
+            string src = Path.GetTempFileName(), enc = Path.GetTempFileName(), dec = Path.GetTempFileName();
+            File.WriteAllBytes(src, original);
+
+            LantaLinFileHandler.encryptFile(src, enc, Constants.ENC_PASSWD_KEY);
+            LantaLinFileHandler.decryptFile(enc, dec, Constants.ENC_PASSWD_KEY);
+
+            Assert.NotEqual(original, File.ReadAllBytes(enc));
+            Assert.Equal(original, File.ReadAllBytes(dec));
+            File.Delete(src);
+            File.Delete(enc);
+            File.Delete(dec);
+        }
+
+        [Fact]
         public void DesIsNotSupported()
         {
             IEncrypt des = LantaLinFileHandler.getEncryptionInstance(Constants.ENC_ALGORITHM_DES);
