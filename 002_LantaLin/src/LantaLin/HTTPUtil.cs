@@ -27,8 +27,11 @@ namespace LantaLin
                 newStream.Write(data, 0, data.Length);
                 newStream.Close();
 
-                string xml = new StreamReader(((System.Net.HttpWebResponse)webRequest.GetResponse()).GetResponseStream(), System.Text.Encoding.Default).ReadToEnd();
-                xrslt.LoadXml(xml);
+                using (WebResponse response = webRequest.GetResponse())
+                {
+                    string xml = new StreamReader(response.GetResponseStream(), System.Text.Encoding.Default).ReadToEnd();
+                    xrslt.LoadXml(xml);
+                }
             }
             catch (Exception e)
             {
