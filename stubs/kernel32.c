@@ -90,12 +90,13 @@ static int find_entry(const char *text, const char *section, const char *key,
 int GetPrivateProfileString(const char *section, const char *key, const char *def,
                             char *buffer, int size, const char *file)
 {
-    char *text = read_file(file);
+    char *text;
     const char *insert_at, *key_line = NULL, *key_end, *value, *value_end;
     size_t len;
 
     if (size <= 0)
         return 0;
+    text = read_file(file);
     if (text == NULL || !find_entry(text, section, key, &insert_at, &key_line, &key_end,
                                     &value, &value_end) || key_line == NULL) {
         value = def ? def : "";

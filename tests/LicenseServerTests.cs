@@ -38,11 +38,8 @@ namespace LantaLin.Tests
 
     public class LicenseServerTests : IClassFixture<LicenseServerStandIn>
     {
-        private readonly LicenseServerStandIn standIn;
-
         public LicenseServerTests(LicenseServerStandIn standIn)
         {
-            this.standIn = standIn;
             Constants.LICENSE_SERVER_URL = standIn.Url;
         }
 
