@@ -64,6 +64,7 @@ namespace LantaLin.Tests
             Assert.Equal(original, File.ReadAllBytes(dec));
             File.Delete(src);
             File.Delete(enc);
+            Assert.Throws<IOException>(() => LantaLinFileHandler.decryptFile(src, dec, Constants.ENC_PASSWD_KEY));
             File.Delete(dec);
         }
 

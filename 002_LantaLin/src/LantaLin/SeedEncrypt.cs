@@ -1,3 +1,4 @@
+using System.IO;
 using System.Runtime.InteropServices;
 
 namespace LantaLin
@@ -12,12 +13,18 @@ namespace LantaLin
 
         void IEncrypt.encryptFile(string srcfile, string destfile, string key)
         {
-            fileEncrypt(srcfile, destfile, key);
+            if (fileEncrypt(srcfile, destfile, key) != 0)
+            {
+                throw new IOException("파일 암호화중 에러가 발생하였습니다: " + srcfile);
+            }
         }
 
         void IEncrypt.decryptFile(string srcfile, string destfile, string key)
         {
-            fileDecrypt(srcfile, destfile, key);
+            if (fileDecrypt(srcfile, destfile, key) != 0)
+            {
+                throw new IOException("파일 복호화중 에러가 발생하였습니다: " + srcfile);
+            }
         }
     }
 }
