@@ -298,7 +298,7 @@ namespace LantaLin
 
         public static Int32 bytesToInt(byte[] b)
         {
-            return BitConverter.ToInt16(b, 0);
+            return BitConverter.ToInt32(b, 0);
         }
 
         public static byte[] stringTobytes(string s)
