@@ -147,7 +147,7 @@ namespace LantaLin
                 throw new LicenseExpireException("해당 문서는 이미 다른곳에서 사용중입니다.");
             }
 
-            if (1 == _browseParams.nBrowseOption)
+            if ((int)Constants.BrowseOption.ViewCount == _browseParams.nBrowseOption)
             {
                 int nViewCount = LantaLinLicenseServer._currentviewcnt;
                 if (nViewCount == 0)
@@ -157,7 +157,7 @@ namespace LantaLin
                 nViewCount--;
                 _browseParams.viewcount = Convert.ToString(nViewCount);
             }
-            else if (2 == _browseParams.nBrowseOption)
+            else if ((int)Constants.BrowseOption.ViewPeriod == _browseParams.nBrowseOption)
             {
                 int nPeriod = Convert.ToInt32(_browseParams.viewperiod);
                 DateTime dOpenDate = _browseParams.dFileOpenDate;
@@ -171,7 +171,7 @@ namespace LantaLin
                     throw new LicenseExpireException("해당 문서의 조회 날짜가 만료되었습니다.");
                 }
             }
-            else if (3 == _browseParams.nBrowseOption)
+            else if ((int)Constants.BrowseOption.ViewDate == _browseParams.nBrowseOption)
             {
                 DateTime dNow = LantaLinLicenseServer.getDate();
                 if (_browseParams.dViewDate < dNow)
@@ -245,15 +245,15 @@ namespace LantaLin
         public static string getBrowseOptionMessage()
         {
             String strBrowseOption = "";
-            if (1 == _browseParams.nBrowseOption)
+            if ((int)Constants.BrowseOption.ViewCount == _browseParams.nBrowseOption)
             {
                 strBrowseOption = string.Format("{0:d}회 남음", _browseParams.viewcount);
             }
-            else if (2 == _browseParams.nBrowseOption)
+            else if ((int)Constants.BrowseOption.ViewPeriod == _browseParams.nBrowseOption)
             {
                 strBrowseOption = string.Format("{0}일간 {1}-{2}-{3}일까지", _browseParams.viewperiod, _browseParams.dViewDate.Year, _browseParams.dViewDate.Month, _browseParams.dViewDate.Day);
             }
-            else if (3 == _browseParams.nBrowseOption)
+            else if ((int)Constants.BrowseOption.ViewDate == _browseParams.nBrowseOption)
             {
                 strBrowseOption = string.Format("{0}-{1}-{2}일까지", _browseParams.dViewDate.Year, _browseParams.dViewDate.Month, _browseParams.dViewDate.Day);
             }

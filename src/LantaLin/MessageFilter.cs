@@ -12,7 +12,7 @@ namespace LantaLin
         public bool PreFilterMessage(ref Message WM)
         {
             int lowWM = (int)(WM.WParam.ToInt64() & 0xffff);
-            if (lowWM == 44 && (WM.Msg == WM_KEYDOWN || WM.Msg == WM_KEYUP || WM.Msg == WM_SYSKEYDOWN || WM.Msg == WM_SYSKEYUP))
+            if (lowWM == (int)Keys.PrintScreen && (WM.Msg == WM_KEYDOWN || WM.Msg == WM_KEYUP || WM.Msg == WM_SYSKEYDOWN || WM.Msg == WM_SYSKEYUP))
             {
                 Clipboard.Clear();
                 return true;
