@@ -63,8 +63,8 @@ namespace LantaLin
          */
         public static bool save(Constants.BrowseStruct param)
         {
-            string action = "uuid=" + param.uuid + "&viewcnt=" + param.viewcount + "&printcnt=" + param.printcount + "&viewperiod=" + param.viewperiod + "&targetcnt=" + Convert.ToString(param.nTargetCount) + "&browsetype=" + Convert.ToString(param.nBrowseOption) + "&emailaddress=" + param.emailaddress + "&customerid=" + param.customerid;
-            XmlDocument xmlResult = HTTPUtil.getServerResponseXML(Constants.LICENSE_SERVER_URL, "license/save.do", action);
+            string sParam = "uuid=" + param.uuid + "&viewcnt=" + param.viewcount + "&printcnt=" + param.printcount + "&viewperiod=" + param.viewperiod + "&targetcnt=" + Convert.ToString(param.nTargetCount) + "&browsetype=" + Convert.ToString(param.nBrowseOption) + "&emailaddress=" + param.emailaddress + "&customerid=" + param.customerid;
+            XmlDocument xmlResult = HTTPUtil.getServerResponseXML(Constants.LICENSE_SERVER_URL, "license/save.do", sParam);
 
             string status = xmlResult.SelectSingleNode("/lantalin-license-model").Attributes["status"].Value;
             if (status.Equals("0"))
@@ -76,9 +76,9 @@ namespace LantaLin
 
         public static bool update(Constants.BrowseStruct param)
         {
-            string action = "uuid=" + param.uuid + "&hardwareid=" + param.hardwareid + "&viewcnt=" + param.viewcount + "&printcnt=" + param.printcount + "&id=" + _primarykey + "&emailAddress=" + param.emailaddress + "&customerid=" + _customerId + "&firsttimeopen=" + Convert.ToString(param.isFirstTimeOpen);
+            string sParam = "uuid=" + param.uuid + "&hardwareid=" + param.hardwareid + "&viewcnt=" + param.viewcount + "&printcnt=" + param.printcount + "&id=" + _primarykey + "&emailAddress=" + param.emailaddress + "&customerid=" + _customerId + "&firsttimeopen=" + Convert.ToString(param.isFirstTimeOpen);
 
-            XmlDocument xmlResult = HTTPUtil.getServerResponseXML(Constants.LICENSE_SERVER_URL, "license/update.do", action);
+            XmlDocument xmlResult = HTTPUtil.getServerResponseXML(Constants.LICENSE_SERVER_URL, "license/update.do", sParam);
             string status = xmlResult.SelectSingleNode("/lantalin-license-model").Attributes["status"].Value;
             if (status.Equals("1"))
             {
@@ -90,9 +90,9 @@ namespace LantaLin
 
         public static bool updateCustomer(Constants.BrowseStruct param)
         {
-            string action = "licenseid=" + param.licenseid + "&hardwareid=" + param.hardwareid + "&customerid=" + param.customerid;
+            string sParam = "licenseid=" + param.licenseid + "&hardwareid=" + param.hardwareid + "&customerid=" + param.customerid;
 
-            XmlDocument xmlResult = HTTPUtil.getServerResponseXML(Constants.LICENSE_SERVER_URL, "customer/update.do", action);
+            XmlDocument xmlResult = HTTPUtil.getServerResponseXML(Constants.LICENSE_SERVER_URL, "customer/update.do", sParam);
             string status = xmlResult.SelectSingleNode("/lantalin-customer-model").Attributes["status"].Value;
             if (status.Equals("1"))
             {
@@ -103,9 +103,9 @@ namespace LantaLin
 
         public static DateTime getDate()
         {
-            String action = "timetype=";
+            String sParam = "timetype=";
 
-            XmlDocument xmlResult = HTTPUtil.getServerResponseXML(Constants.LICENSE_SERVER_URL, "license/getdate.do", action);
+            XmlDocument xmlResult = HTTPUtil.getServerResponseXML(Constants.LICENSE_SERVER_URL, "license/getdate.do", sParam);
 
             String sDate = xmlResult.SelectSingleNode("/string").InnerText;
             int nYear = Convert.ToInt32(sDate.Substring(0, 4));
@@ -117,9 +117,9 @@ namespace LantaLin
         // Version Check
         public static void findVersion()
         {
-            String action = "";
+            String sParam = "";
 
-            XmlDocument xmlResult = HTTPUtil.getServerResponseXML(Constants.LICENSE_SERVER_URL, "patch/version.do", action);
+            XmlDocument xmlResult = HTTPUtil.getServerResponseXML(Constants.LICENSE_SERVER_URL, "patch/version.do", sParam);
             _versionViewer = xmlResult.SelectSingleNode("/version-model/version-viewer").InnerText;
             _versionMaker = xmlResult.SelectSingleNode("/version-model/version-maker").InnerText;
         }
