@@ -18,7 +18,7 @@ internal class HardwareInfo
         foreach (ManagementObject wmi in searcher.Get())
         {
             Console.WriteLine(wmi["SerialNumber"].ToString());
-            serial = (string)wmi["SerialNumber"].ToString();
+            serial = wmi["SerialNumber"].ToString();
         }
 		
         return serial;
@@ -31,7 +31,7 @@ internal class HardwareInfo
         foreach (ManagementObject wmi in searcher.Get())
         {
             Console.WriteLine(wmi["ProcessorID"].ToString());
-            serial = (string)wmi["ProcessorID"].ToString();
+            serial = wmi["ProcessorID"].ToString();
         }
 		
         return serial;
@@ -39,18 +39,18 @@ internal class HardwareInfo
 
     public static string getMacAddress()
     {
-        string serial = "";
+        string macAddress = "";
 
         NetworkInterface[] nics = NetworkInterface.GetAllNetworkInterfaces();
-        foreach (NetworkInterface wmi in nics)
+        foreach (NetworkInterface nic in nics)
         {
-            if (OperationalStatus.Up == wmi.OperationalStatus)
+            if (OperationalStatus.Up == nic.OperationalStatus)
             {
-                serial += wmi.GetPhysicalAddress().ToString();
-                Console.WriteLine(serial);
+                macAddress += nic.GetPhysicalAddress().ToString();
+                Console.WriteLine(macAddress);
                 break;
             }
         }
-        return serial;
+        return macAddress;
     }
   }

@@ -43,14 +43,12 @@ namespace LantaLin
 
         public static void encryptFile(string srcfile, string destfile, string key)
         {
-            IEncrypt o = LantaLinFileHandler.getEncryptionInstance(_encryptAlgorithm);
-            o.encryptFile(srcfile, destfile, key);
+            getEncryptionInstance(_encryptAlgorithm).encryptFile(srcfile, destfile, key);
         }
 
         public static void decryptFile(string srcfile, string destfile, string key)
         {
-            IEncrypt o = LantaLinFileHandler.getEncryptionInstance(_encryptAlgorithm);
-            o.decryptFile(srcfile, destfile, key);
+            getEncryptionInstance(_encryptAlgorithm).decryptFile(srcfile, destfile, key);
         }
 
         public static void handleLicenseDataFile()
